@@ -124,7 +124,7 @@ public class 主页小吃 : MonoBehaviour
             go飘字 = Instantiate(item主页小吃飘字, tf飘字);
             go飘字.transform.Find("Text").GetComponent<Text>().text = "+" + money;
 
-            GameManager.Instance.弹窗信息逻辑("出售:", data.Name, "售价:", data.Money + "", "出售:");
+            GameManager.Instance.弹窗信息逻辑("出售:", data.Name, "售价:", data.Money + "", "出售");
 
             // Only a 传说 recipe gets the 1% chance (1 in 1–100) of a star on each sale.
             if (data.配方 == "传说" )
