@@ -105,18 +105,26 @@ public class DataManager : MonoBehaviour
         string path = Application.persistentDataPath + "/首页小吃数据.txt";
         if (File.Exists((path)))
         {
-            string str = File.ReadAllText(path);
-            // A file that fails to decrypt or parse throws here, so Awake stops and the lists
-            // after it stay unloaded.
-            JsonData jsonData1 = JsonMapper.ToObject(解密(str));
-
-            for (int i = 0; i < jsonData1.Count; i++)
+            try
             {
-                // Each element is serialized back to JSON and unescaped before typed mapping, so
-                // escaped non-ASCII text such as the dish names reaches the mapper as plain
-                // characters.
-                Data首页小吃 data = JsonMapper.ToObject<Data首页小吃>(Regex.Unescape(jsonData1[i].ToJson()));
-                list首页小吃.Add(data);
+                string str = File.ReadAllText(path);
+                JsonData jsonData1 = JsonMapper.ToObject(解密(str));
+
+                for (int i = 0; i < jsonData1.Count; i++)
+                {
+                    // Each element is serialized back to JSON and unescaped before typed mapping, so
+                    // escaped non-ASCII text such as the dish names reaches the mapper as plain
+                    // characters.
+                    Data首页小吃 data = JsonMapper.ToObject<Data首页小吃>(Regex.Unescape(jsonData1[i].ToJson()));
+                    list首页小吃.Add(data);
+                }
+            }
+            catch (Exception e)
+            {
+                // A file that fails to decrypt or parse is reported and loaded as if it were
+                // missing, here and in each list below, so Awake goes on to the later lists.
+                Debug.Log(path + " " + e.Message);
+                list首页小吃.Clear();
             }
         }
     }
@@ -126,20 +134,26 @@ public class DataManager : MonoBehaviour
 
         if (File.Exists((path)))
         {
-            string str = File.ReadAllText(path);
-            JsonData jsonData1 = JsonMapper.ToObject(解密(str));
-
-            for (int i = 0; i < jsonData1.Count; i++)
+            try
             {
-                Data基础信息 data = JsonMapper.ToObject<Data基础信息>(Regex.Unescape(jsonData1[i].ToJson()));
-                list基础信息.Add(data);
+                string str = File.ReadAllText(path);
+                JsonData jsonData1 = JsonMapper.ToObject(解密(str));
+
+                for (int i = 0; i < jsonData1.Count; i++)
+                {
+                    Data基础信息 data = JsonMapper.ToObject<Data基础信息>(Regex.Unescape(jsonData1[i].ToJson()));
+                    list基础信息.Add(data);
+                }
+                return;
+            }
+            catch (Exception e)
+            {
+                Debug.Log(path + " " + e.Message);
+                list基础信息.Clear();
             }
         }
-        else
-        {
-            // A new game starts with one record holding 1000 money and 30 stars.
-            list基础信息.Add(new Data基础信息(初始Money, 初始Star));
-        }
+        // A new game starts with one record holding 1000 money and 30 stars.
+        list基础信息.Add(new Data基础信息(初始Money, 初始Star));
     }
     void 炒类数据读取()
     {
@@ -147,25 +161,31 @@ public class DataManager : MonoBehaviour
 
         if (File.Exists(path))
         {
-            string str = File.ReadAllText(path);
-            JsonData jsonData1 = JsonMapper.ToObject(解密(str));
-
-            for (int i = 0; i < jsonData1.Count; i++)
+            try
             {
-                Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
-                list炒类.Add(data);
+                string str = File.ReadAllText(path);
+                JsonData jsonData1 = JsonMapper.ToObject(解密(str));
+
+                for (int i = 0; i < jsonData1.Count; i++)
+                {
+                    Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
+                    list炒类.Add(data);
+                }
+                return;
+            }
+            catch (Exception e)
+            {
+                Debug.Log(path + " " + e.Message);
+                list炒类.Clear();
             }
         }
-        else
-        {
-            // Five dishes per category, all locked, with unlock fees rising through 100, 1000,
-            // 2000, 5000 and 10000; list position is the tier.
-            list炒类.Add(new Data小吃("经典炒饭", false, 一档解锁费, 10, 2, 容量级别, 配方, 厨艺));
-            list炒类.Add(new Data小吃("香肠炒饭", false, 二档解锁费, 15, 2, 容量级别, 配方, 厨艺));
-            list炒类.Add(new Data小吃("鸡腿炒饭", false, 三档解锁费, 20, 4, 容量级别, 配方, 厨艺));
-            list炒类.Add(new Data小吃("鸭腿炒饭", false, 四档解锁费, 25, 4, 容量级别, 配方, 厨艺));
-            list炒类.Add(new Data小吃("大排炒饭", false, 五档解锁费, 30, 5, 容量级别, 配方, 厨艺));
-        }
+        // Five dishes per category, all locked, with unlock fees rising through 100, 1000,
+        // 2000, 5000 and 10000; list position is the tier.
+        list炒类.Add(new Data小吃("经典炒饭", false, 一档解锁费, 10, 2, 容量级别, 配方, 厨艺));
+        list炒类.Add(new Data小吃("香肠炒饭", false, 二档解锁费, 15, 2, 容量级别, 配方, 厨艺));
+        list炒类.Add(new Data小吃("鸡腿炒饭", false, 三档解锁费, 20, 4, 容量级别, 配方, 厨艺));
+        list炒类.Add(new Data小吃("鸭腿炒饭", false, 四档解锁费, 25, 4, 容量级别, 配方, 厨艺));
+        list炒类.Add(new Data小吃("大排炒饭", false, 五档解锁费, 30, 5, 容量级别, 配方, 厨艺));
     }
     void 套餐数据读取()
     {
@@ -173,23 +193,29 @@ public class DataManager : MonoBehaviour
 
         if (File.Exists(path))
         {
-            string str = File.ReadAllText(path);
-            JsonData jsonData1 = JsonMapper.ToObject(解密(str));
-
-            for (int i = 0; i < jsonData1.Count; i++)
+            try
             {
-                Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
-                list套餐.Add(data);
+                string str = File.ReadAllText(path);
+                JsonData jsonData1 = JsonMapper.ToObject(解密(str));
+
+                for (int i = 0; i < jsonData1.Count; i++)
+                {
+                    Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
+                    list套餐.Add(data);
+                }
+                return;
+            }
+            catch (Exception e)
+            {
+                Debug.Log(path + " " + e.Message);
+                list套餐.Clear();
             }
         }
-        else
-        {
-            list套餐.Add(new Data小吃("经典套餐", false, 一档解锁费, 15, 3, 容量级别, 配方, 厨艺));
-            list套餐.Add(new Data小吃("乌鸡套餐", false, 二档解锁费, 20, 3, 容量级别, 配方, 厨艺));
-            list套餐.Add(new Data小吃("猪心套餐", false, 三档解锁费, 25, 5, 容量级别, 配方, 厨艺));
-            list套餐.Add(new Data小吃("老鸭套餐", false, 四档解锁费, 30, 5, 容量级别, 配方, 厨艺));
-            list套餐.Add(new Data小吃("排骨套餐", false, 五档解锁费, 35, 6, 容量级别, 配方, 厨艺));
-        }
+        list套餐.Add(new Data小吃("经典套餐", false, 一档解锁费, 15, 3, 容量级别, 配方, 厨艺));
+        list套餐.Add(new Data小吃("乌鸡套餐", false, 二档解锁费, 20, 3, 容量级别, 配方, 厨艺));
+        list套餐.Add(new Data小吃("猪心套餐", false, 三档解锁费, 25, 5, 容量级别, 配方, 厨艺));
+        list套餐.Add(new Data小吃("老鸭套餐", false, 四档解锁费, 30, 5, 容量级别, 配方, 厨艺));
+        list套餐.Add(new Data小吃("排骨套餐", false, 五档解锁费, 35, 6, 容量级别, 配方, 厨艺));
     }
     void 盖浇数据读取()
     {
@@ -197,23 +223,29 @@ public class DataManager : MonoBehaviour
 
         if (File.Exists(path))
         {
-            string str = File.ReadAllText(path);
-            JsonData jsonData1 = JsonMapper.ToObject(解密(str));
-
-            for (int i = 0; i < jsonData1.Count; i++)
+            try
             {
-                Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
-                list盖浇.Add(data);
+                string str = File.ReadAllText(path);
+                JsonData jsonData1 = JsonMapper.ToObject(解密(str));
+
+                for (int i = 0; i < jsonData1.Count; i++)
+                {
+                    Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
+                    list盖浇.Add(data);
+                }
+                return;
+            }
+            catch (Exception e)
+            {
+                Debug.Log(path + " " + e.Message);
+                list盖浇.Clear();
             }
         }
-        else
-        {
-            list盖浇.Add(new Data小吃("家常豆腐盖浇饭", false, 一档解锁费, 15, 3, 容量级别, 配方, 厨艺));
-            list盖浇.Add(new Data小吃("香干肉丝盖浇饭", false, 二档解锁费, 20, 3, 容量级别, 配方, 厨艺));
-            list盖浇.Add(new Data小吃("回锅炒肉盖浇饭", false, 三档解锁费, 25, 5, 容量级别, 配方, 厨艺));
-            list盖浇.Add(new Data小吃("土豆牛腩盖浇饭", false, 四档解锁费, 30, 5, 容量级别, 配方, 厨艺));
-            list盖浇.Add(new Data小吃("香辣肥肠盖浇饭", false, 五档解锁费, 40, 6, 容量级别, 配方, 厨艺));
-        }
+        list盖浇.Add(new Data小吃("家常豆腐盖浇饭", false, 一档解锁费, 15, 3, 容量级别, 配方, 厨艺));
+        list盖浇.Add(new Data小吃("香干肉丝盖浇饭", false, 二档解锁费, 20, 3, 容量级别, 配方, 厨艺));
+        list盖浇.Add(new Data小吃("回锅炒肉盖浇饭", false, 三档解锁费, 25, 5, 容量级别, 配方, 厨艺));
+        list盖浇.Add(new Data小吃("土豆牛腩盖浇饭", false, 四档解锁费, 30, 5, 容量级别, 配方, 厨艺));
+        list盖浇.Add(new Data小吃("香辣肥肠盖浇饭", false, 五档解锁费, 40, 6, 容量级别, 配方, 厨艺));
     }
     void 卤味数据读取()
     {
@@ -221,23 +253,29 @@ public class DataManager : MonoBehaviour
 
         if (File.Exists(path))
         {
-            string str = File.ReadAllText(path);
-            JsonData jsonData1 = JsonMapper.ToObject(解密(str));
-
-            for (int i = 0; i < jsonData1.Count; i++)
+            try
             {
-                Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
-                list卤味.Add(data);
+                string str = File.ReadAllText(path);
+                JsonData jsonData1 = JsonMapper.ToObject(解密(str));
+
+                for (int i = 0; i < jsonData1.Count; i++)
+                {
+                    Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
+                    list卤味.Add(data);
+                }
+                return;
+            }
+            catch (Exception e)
+            {
+                Debug.Log(path + " " + e.Message);
+                list卤味.Clear();
             }
         }
-        else
-        {
-            list卤味.Add(new Data小吃("豆干", false, 一档解锁费, 1, 1, 容量级别, 配方, 厨艺));
-            list卤味.Add(new Data小吃("卤蛋", false, 二档解锁费, 2, 1, 容量级别, 配方, 厨艺));
-            list卤味.Add(new Data小吃("鸡腿", false, 三档解锁费, 5, 3, 容量级别, 配方, 厨艺));
-            list卤味.Add(new Data小吃("鸭腿", false, 四档解锁费, 7, 3, 容量级别, 配方, 厨艺));
-            list卤味.Add(new Data小吃("大排", false, 五档解锁费, 10, 5, 容量级别, 配方, 厨艺));
-        }
+        list卤味.Add(new Data小吃("豆干", false, 一档解锁费, 1, 1, 容量级别, 配方, 厨艺));
+        list卤味.Add(new Data小吃("卤蛋", false, 二档解锁费, 2, 1, 容量级别, 配方, 厨艺));
+        list卤味.Add(new Data小吃("鸡腿", false, 三档解锁费, 5, 3, 容量级别, 配方, 厨艺));
+        list卤味.Add(new Data小吃("鸭腿", false, 四档解锁费, 7, 3, 容量级别, 配方, 厨艺));
+        list卤味.Add(new Data小吃("大排", false, 五档解锁费, 10, 5, 容量级别, 配方, 厨艺));
     }
     void 汤类数据读取()
     {
@@ -245,23 +283,29 @@ public class DataManager : MonoBehaviour
 
         if (File.Exists(path))
         {
-            string str = File.ReadAllText(path);
-            JsonData jsonData1 = JsonMapper.ToObject(解密(str));
-
-            for (int i = 0; i < jsonData1.Count; i++)
+            try
             {
-                Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
-                list汤类.Add(data);
+                string str = File.ReadAllText(path);
+                JsonData jsonData1 = JsonMapper.ToObject(解密(str));
+
+                for (int i = 0; i < jsonData1.Count; i++)
+                {
+                    Data小吃 data = JsonMapper.ToObject<Data小吃>(Regex.Unescape(jsonData1[i].ToJson()));
+                    list汤类.Add(data);
+                }
+                return;
+            }
+            catch (Exception e)
+            {
+                Debug.Log(path + " " + e.Message);
+                list汤类.Clear();
             }
         }
-        else
-        {
-            list汤类.Add(new Data小吃("紫菜鸡蛋汤", false, 一档解锁费, 10, 2, 容量级别, 配方, 厨艺));
-            list汤类.Add(new Data小吃("茶树蘑菇汤", false, 二档解锁费, 15, 2, 容量级别, 配方, 厨艺));
-            list汤类.Add(new Data小吃("红枣乌鸡汤", false, 三档解锁费, 15, 4, 容量级别, 配方, 厨艺));
-            list汤类.Add(new Data小吃("玉竹老鸭汤", false, 四档解锁费, 20, 4, 容量级别, 配方, 厨艺));
-            list汤类.Add(new Data小吃("党参猪心汤", false, 五档解锁费, 25, 5, 容量级别, 配方, 厨艺));
-        }
+        list汤类.Add(new Data小吃("紫菜鸡蛋汤", false, 一档解锁费, 10, 2, 容量级别, 配方, 厨艺));
+        list汤类.Add(new Data小吃("茶树蘑菇汤", false, 二档解锁费, 15, 2, 容量级别, 配方, 厨艺));
+        list汤类.Add(new Data小吃("红枣乌鸡汤", false, 三档解锁费, 15, 4, 容量级别, 配方, 厨艺));
+        list汤类.Add(new Data小吃("玉竹老鸭汤", false, 四档解锁费, 20, 4, 容量级别, 配方, 厨艺));
+        list汤类.Add(new Data小吃("党参猪心汤", false, 五档解锁费, 25, 5, 容量级别, 配方, 厨艺));
     }
     void 设施数据读取()
     {
@@ -269,23 +313,29 @@ public class DataManager : MonoBehaviour
 
         if (File.Exists((path)))
         {
-            string str = File.ReadAllText(path);
-            JsonData jsonData1 = JsonMapper.ToObject(解密(str));
-
-            for (int i = 0; i < jsonData1.Count; i++)
+            try
             {
-                Data设施 data = JsonMapper.ToObject<Data设施>(Regex.Unescape(jsonData1[i].ToJson()));
-                list设施.Add(data);
+                string str = File.ReadAllText(path);
+                JsonData jsonData1 = JsonMapper.ToObject(解密(str));
+
+                for (int i = 0; i < jsonData1.Count; i++)
+                {
+                    Data设施 data = JsonMapper.ToObject<Data设施>(Regex.Unescape(jsonData1[i].ToJson()));
+                    list设施.Add(data);
+                }
+                return;
+            }
+            catch (Exception e)
+            {
+                Debug.Log(path + " " + e.Message);
+                list设施.Clear();
             }
         }
-        else
-        {
-            // Shop level starts at 5 while the other facilities start at 0.
-            list设施.Add(new Data设施("店等级", "每升5级,每秒客流量+1", 店等级));
-            list设施.Add(new Data设施("休息室", "一定几率购买_双份", 休息室等级));
-            list设施.Add(new Data设施("卫生间", "提高购买_汤类_几率", 卫生间等级));
-            list设施.Add(new Data设施("快递柜", "提高购买_卤味_几率", 快递柜等级));
-        }
+        // Shop level starts at 5 while the other facilities start at 0.
+        list设施.Add(new Data设施("店等级", "每升5级,每秒客流量+1", 店等级));
+        list设施.Add(new Data设施("休息室", "一定几率购买_双份", 休息室等级));
+        list设施.Add(new Data设施("卫生间", "提高购买_汤类_几率", 卫生间等级));
+        list设施.Add(new Data设施("快递柜", "提高购买_卤味_几率", 快递柜等级));
     }
     #endregion
 

@@ -288,20 +288,23 @@ public class JobTests : SceneTest
     }
 
     [Fact]
-    public void ASaveThatDoesNotDecryptStopsTheLoadAtThatList()
+    public void ASaveThatDoesNotDecryptLoadsAsMissingAndTheOtherListsAreKept()
     {
         StartScene();
         Click(经典炒饭 + "解锁/解锁Button");
+        Click("Canvas/设施Panel/Content/休息室/升级Button");
         Engine.Quit();
         File.WriteAllText(Path.Combine(folder, "套餐.txt"), "not a save");
 
         StartScene();
+        Assert.Equal(5, DataManager.Instance.list套餐.Count);
+        Engine.Quit();
+        StartScene();
         Assert.Equal(900, Info.Money);
         Assert.Single(DataManager.Instance.list首页小吃);
-        Assert.Equal(5, DataManager.Instance.list炒类.Count);
-        Assert.Empty(DataManager.Instance.list套餐);
-        Assert.Empty(DataManager.Instance.list汤类);
-        Assert.Empty(DataManager.Instance.list设施);
+        Assert.Equal("经典套餐", DataManager.Instance.list套餐[0].Name);
+        Assert.Equal(5, DataManager.Instance.list汤类.Count);
+        Assert.Equal("LV:1", TextAt("Canvas/设施Panel/Content/休息室/Level/Text"));
     }
 
     [Fact]
